@@ -182,11 +182,11 @@ namespace sharingWin
 
                         if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\RestrictAnonymousSAM")
                         {
-                            if (ss == "4,1")
+                            if (ss == "4,0")
                             {
                                 RestrictAnonymousSAM = 1;
                             }
-                            else if (ss == "4,0")
+                            else if (ss == "4,1")
                             {
                                 RestrictAnonymousSAM = 2;
                             }
@@ -218,11 +218,11 @@ namespace sharingWin
 
                         if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\EveryoneIncludesAnonymous")
                         {
-                            if (ss == "4,0")
+                            if (ss == "4,1")
                             {
                                 EveryoneIncludesAnonymous = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (ss == "4,0")
                             {
                                 EveryoneIncludesAnonymous = 2;
                             }
@@ -256,11 +256,11 @@ namespace sharingWin
 
                         if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\RestrictNullSessAccess")
                         {
-                            if (ss == "4,1")
+                            if (ss == "4,0")
                             {
                                 RestrictNullSessAccess = 1;
                             }
-                            else if (ss == "4,0")
+                            else if (ss == "4,1")
                             {
                                 RestrictNullSessAccess = 2;
                             }
