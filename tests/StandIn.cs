@@ -10,25 +10,36 @@ namespace sharingWin.Tests
 {
     /// <summary>
     /// The stand-in machine of stubs/ in a temporary state folder, which is also the current folder.
-    /// Mono reads the registry folders once, so the registry is set up through Microsoft.Win32.
+    /// Mono reads HOME and MONO_REGISTRY_PATH when it starts, so the registry's folders come from
+    /// the test command (see README), and the registry is set up through Microsoft.Win32.
     /// </summary>
     static class StandIn
     {
         public static readonly string Dir = Path.Combine(Path.GetTempPath(), "sharingWin-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string Stubs;
 
         static StandIn()
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs")))
             {
-                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
+            Stubs = Path.Combine(root, "stubs");
             Directory.CreateDirectory(Dir);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("STANDIN_DIR", Dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(Dir, "home"));
             Environment.CurrentDirectory = Dir;
+        }
+
+        public static RegistryKey Machine
+        {
+            get { return Registry.LocalMachine; }
+        }
+
+        public static RegistryKey User
+        {
+            get { return Registry.CurrentUser; }
         }
 
         public static void Policy(string inf)
