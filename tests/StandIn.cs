@@ -57,11 +57,6 @@ namespace sharingWin.Tests
             File.WriteAllText(Path.Combine(Dir, "services.txt"), table);
         }
 
-        public static string Services()
-        {
-            return File.ReadAllText(Path.Combine(Dir, "services.txt"));
-        }
-
         /// <summary>
         /// Sets a DWORD value, or deletes it when value is null.
         /// </summary>
