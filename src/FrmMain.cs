@@ -109,7 +109,7 @@ namespace sharingWin {
 
             Regedit.SetIpcState(true);
             Regedit.SetSharingWizardState(true);
-            Regedit.SetAllowInsecureGuestAuth(true);
+            Regedit.SetAllowInsecureGuestAuth(false);
 
             List<string> errors = new List<string>();
             string errMsg;

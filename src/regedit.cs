@@ -64,13 +64,13 @@ namespace sharingWin
                     object value = key.GetValue(keyName);
                     if (value != null)
                     {
-                        if (value.ToString() == "0") //启用
-                        {
-                            return 0;
-                        }
-                        else //否则就是关闭了共享
+                        if (value.ToString() == "0") //关闭
                         {
                             return 1;
+                        }
+                        else //否则就是启用了简单共享
+                        {
+                            return 0;
                         }
                     }
                     else
@@ -154,9 +154,8 @@ namespace sharingWin
         {
             const string keyPath = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced";
             const string keyName = "SharingWizardOn";
-            // The mapping is inverted the same way as SharingWizardState, where "0" is treated as
-            // enabled.
-            string keyValue = enable ? "0" : "1";
+            // "1" turns the sharing wizard on, as SharingWizardState reads it.
+            string keyValue = enable ? "1" : "0";
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyPath, true))
             {
                 key.SetValue(keyName, keyValue, RegistryValueKind.DWord);
@@ -173,9 +172,9 @@ namespace sharingWin
 
             const string keyPath = @"SOFTWARE\Policies\Microsoft\Windows\LanmanWorkstation";
             const string keyName = "AllowInsecureGuestAuth";
-            // Here true writes 1, the reverse of the other two setters.
-            // AllowInsecureGuestAuthState also reports 1 for any nonzero value.
-            string keyValue = enable ? "1" : "0";
+            // "0" turns insecure guest logons off, so password protection is on, as
+            // AllowInsecureGuestAuthState reads it.
+            string keyValue = enable ? "0" : "1";
             // The policy key may not exist on a machine, so it is created when the open returns
             // null.
             using (RegistryKey key =  Registry.LocalMachine.OpenSubKey(keyPath, true) ?? Registry.LocalMachine.CreateSubKey(keyPath))

@@ -41,7 +41,7 @@ namespace sharingWin.Tests
             StandIn.Policy(File.ReadAllText(Path.Combine(StandIn.Stubs, "sample", "policy.inf")));
             StandIn.Services("LanmanServer demand stopped\nLanmanWorkstation auto running\n");
             StandIn.Value(StandIn.Machine, @"SYSTEM\CurrentControlSet\Control\Lsa", "restrictanonymous", 1);
-            StandIn.Value(StandIn.User, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "SharingWizardOn", 1);
+            StandIn.Value(StandIn.User, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "SharingWizardOn", 0);
             StandIn.Value(StandIn.Machine, @"SYSTEM\CurrentControlSet\Services\LanmanWorkstation\Parameters", "AllowInsecureGuestAuth", 0);
 
             using (FrmMain frm = new FrmMain())
