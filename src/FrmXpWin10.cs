@@ -58,7 +58,9 @@ namespace sharingWin {
                     // the previous step.
                     if ((pnXpWin10.VerticalScroll.Value != lastPanelVerticalScrollValue) || (e.Delta >= 0))
                     {
-                        pnXpWin10.VerticalScroll.Value += 10;
+                        // An upward turn (positive Delta) scrolls up and a downward one down, never
+                        // past the top.
+                        pnXpWin10.VerticalScroll.Value = Math.Max(0, pnXpWin10.VerticalScroll.Value - Math.Sign(e.Delta) * 10);
                         this.lastPanelVerticalScrollValue = pnXpWin10.VerticalScroll.Value;
                         pnXpWin10.Refresh();
                         pnXpWin10.Invalidate();

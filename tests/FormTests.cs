@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +29,22 @@ namespace sharingWin.Tests
             using (FrmXpWin10 frm = new FrmXpWin10())
             {
                 Assert.Equal(10, CountImages(frm));
+            }
+        }
+
+        [Fact]
+        public void FrmXpWin10ScrollsUpOnAnUpwardWheelTurn()
+        {
+            using (FrmXpWin10 frm = new FrmXpWin10())
+            {
+                frm.Show();
+                Application.DoEvents();
+                Panel panel = (Panel)frm.Controls["pnXpWin10"];
+                panel.VerticalScroll.Value = 100;
+                // The window's own wheel handler, without the panel's built-in scrolling.
+                typeof(FrmXpWin10).GetMethod("PnXpWin10_MouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { panel, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+                Assert.Equal(90, panel.VerticalScroll.Value);
             }
         }
 
