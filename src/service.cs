@@ -136,10 +136,9 @@ namespace sharingWin
                 using (Process p = Process.Start(psi))
                 {
                     p.WaitForExit();
+                    // sc exits with 0 only when the change was made.
+                    return p.ExitCode == 0;
                 }
-                // Returns true whenever the process starts and exits. sc's own exit code is not
-                // checked, so a failed change still returns true.
-                return true;
             }
             catch (Exception ex)
             {
@@ -178,9 +177,9 @@ namespace sharingWin
                         if ((control.Status.Equals(ServiceControllerStatus.Stopped)) || (control.Status.Equals(ServiceControllerStatus.StopPending)))
                         {
                             control.Start();
-                            // WaitForStatus without a timeout blocks until the service reaches
-                            // Running, and waits indefinitely if it never does.
-                            control.WaitForStatus(ServiceControllerStatus.Running);
+                            // Waits at most 30 seconds for Running; a service that never gets there
+                            // throws a timeout, reported as a failure.
+                            control.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                             control.Refresh ();
                             return true;
                         }
@@ -233,8 +232,8 @@ namespace sharingWin
                     if (control.Status.Equals(ServiceControllerStatus.Running))
                     {
                         control.Stop();
-                        // Blocks without a timeout until the service reports Stopped.
-                        control.WaitForStatus(ServiceControllerStatus.Stopped);
+                        // Waits at most 30 seconds for Stopped, as StartService does for Running.
+                        control.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                         control.Refresh();
                         return true;
                     }

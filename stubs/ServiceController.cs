@@ -1,7 +1,8 @@
 // Stand-in for System.ServiceProcess.ServiceController, the Windows service manager, which Mono
 // cannot run on Linux. Compiled in only when the build is not on Windows (see src/sharingWin.csproj).
 // The service table is services.txt in the folder that STANDIN_DIR names, a service a line:
-// name, start type and state (running or stopped), the same table that stubs/sc.exe reads.
+// name, start type and state (running or stopped), the same table that stubs/sc.exe reads. A fourth
+// field, hung, marks a service that answers no start or stop, so its state stays.
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -52,10 +53,15 @@ namespace System.ServiceProcess
             SetState("stopped");
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
+            DateTime end = DateTime.Now + timeout;
             while (Status != desiredStatus)
             {
+                if (DateTime.Now > end)
+                {
+                    throw new TimeoutException("The service " + ServiceName + " did not reach " + desiredStatus + " in time.");
+                }
                 Thread.Sleep(100);
             }
         }
@@ -105,7 +111,12 @@ namespace System.ServiceProcess
         private void SetState(string state)
         {
             List<string[]> table = ReadTable();
-            Find(table)[2] = state;
+            string[] row = Find(table);
+            if (row.Length > 3)
+            {
+                return;
+            }
+            row[2] = state;
             List<string> lines = new List<string>();
             foreach (string[] fields in table)
             {

@@ -34,6 +34,20 @@ namespace sharingWin.Tests
             Assert.Equal("不存的服务 LanmanServer", errMsg);
         }
 
+        /// <summary>
+        /// A service that answers no start or stop: each gives up after its wait and fails.
+        /// </summary>
+        [Fact]
+        public void StartAndStopFailOnAServiceThatHangs()
+        {
+            StandIn.Services("Spooler auto stopped hung\nLanmanServer auto running hung\n");
+            string errMsg;
+            Assert.False(Service.StartService("Spooler", out errMsg));
+            Assert.NotEqual("", errMsg);
+            Assert.False(Service.StopService("LanmanServer", out errMsg));
+            Assert.NotEqual("", errMsg);
+        }
+
         [Fact]
         public void GetWindowsServiceStartTypeReadsEachStartType()
         {
