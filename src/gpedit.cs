@@ -22,8 +22,8 @@ namespace sharingWin
             int SeDenyNetworkLogonRight = 0;
             int EnableSecuritySignature = 0;
             int RequireSecuritySignature = 0;
-            int EnableSecuritySignature_S = 0;
-            int RequireSecuritySignature_S = 0;
+            int WorkstationEnableSecuritySignature = 0;
+            int WorkstationRequireSecuritySignature = 0;
             int AddPrinterDrivers = 0;
             int LmCompatibilityLevel = 0;
             int ForceGuest = 0;
@@ -52,19 +52,19 @@ namespace sharingWin
                 while (line != null)
                 {
                     // Section headers such as [System Access] have no '=' and are skipped. Split
-                    // keeps only item[1], so any text after a second '=' is dropped from ss.
+                    // keeps only item[1], so any text after a second '=' is dropped from value.
                     if (line.IndexOf("=") > -1)
                     {
                         string[] item = line.Split('=');
 
-                        string s = item[0].Trim();
-                        string ss = item[1].Trim();
+                        string key = item[0].Trim();
+                        string value = item[1].Trim();
 
-                        if (s == "SeDenyNetworkLogonRight")
+                        if (key == "SeDenyNetworkLogonRight")
                         {
                             // A substring test: any account name containing "Guest" also counts as
                             // a match, and so does an entry whose position in the list differs.
-                            if (ss.IndexOf("Guest") > -1)
+                            if (value.IndexOf("Guest") > -1)
                             {
                                 SeDenyNetworkLogonRight = 1;
                             }
@@ -77,9 +77,9 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "SeNetworkLogonRight")
+                        if (key == "SeNetworkLogonRight")
                         {
-                            if (ss.IndexOf("Guest") > -1)
+                            if (value.IndexOf("Guest") > -1)
                             {
                                 SeNetworkLogonRight = 1;
                             }
@@ -89,76 +89,76 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\EnableSecuritySignature")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\EnableSecuritySignature")
                         {
                             // secedit writes registry values as "type,data", so "4,0" is a DWORD
                             // of 0. The order of 1 and 2 differs between entries because 1 always
                             // stands for the value that ResetGpeditItem writes.
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 EnableSecuritySignature = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 EnableSecuritySignature = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\RequireSecuritySignature")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\RequireSecuritySignature")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 RequireSecuritySignature = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 RequireSecuritySignature = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanmanWorkstation\\Parameters\\EnableSecuritySignature")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanmanWorkstation\\Parameters\\EnableSecuritySignature")
                         {
                             // Here 1 is "4,1", not "4,0", matching the workstation line written by
                             // ResetGpeditItem.
-                            if (ss == "4,1")
+                            if (value == "4,1")
                             {
-                                EnableSecuritySignature_S = 1;
+                                WorkstationEnableSecuritySignature = 1;
                             }
-                            else if (ss == "4,0")
+                            else if (value == "4,0")
                             {
-                                EnableSecuritySignature_S = 2;
-                            }
-                        }
-
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanmanWorkstation\\Parameters\\RequireSecuritySignature")
-                        {
-                            if (ss == "4,0")
-                            {
-                                RequireSecuritySignature_S = 1;
-                            }
-                            else if (ss == "4,1")
-                            {
-                                RequireSecuritySignature_S = 2;
+                                WorkstationEnableSecuritySignature = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Print\\Providers\\LanMan Print Services\\Servers\\AddPrinterDrivers")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanmanWorkstation\\Parameters\\RequireSecuritySignature")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
+                            {
+                                WorkstationRequireSecuritySignature = 1;
+                            }
+                            else if (value == "4,1")
+                            {
+                                WorkstationRequireSecuritySignature = 2;
+                            }
+                        }
+
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Print\\Providers\\LanMan Print Services\\Servers\\AddPrinterDrivers")
+                        {
+                            if (value == "4,0")
                             {
                                 AddPrinterDrivers = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 AddPrinterDrivers = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\LmCompatibilityLevel")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\LmCompatibilityLevel")
                         {
                             // Unlike most entries, every value other than "4,1" becomes 2, so
                             // unexpected data reads as a mismatch and not as 0.
-                            if (ss == "4,1")
+                            if (value == "4,1")
                             {
                                 LmCompatibilityLevel = 1;
                             }
@@ -168,71 +168,71 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\ForceGuest")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\ForceGuest")
                         {
-                            if (ss == "4,1")
+                            if (value == "4,1")
                             {
                                 ForceGuest = 1;
                             }
-                            else if (ss == "4,0")
+                            else if (value == "4,0")
                             {
                                 ForceGuest = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\RestrictAnonymousSAM")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\RestrictAnonymousSAM")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 RestrictAnonymousSAM = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 RestrictAnonymousSAM = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\RestrictAnonymous")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\RestrictAnonymous")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 RestrictAnonymous = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 RestrictAnonymous = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\DisableDomainCreds")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\DisableDomainCreds")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 DisableDomainCreds = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 DisableDomainCreds = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\EveryoneIncludesAnonymous")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Control\\Lsa\\EveryoneIncludesAnonymous")
                         {
-                            if (ss == "4,1")
+                            if (value == "4,1")
                             {
                                 EveryoneIncludesAnonymous = 1;
                             }
-                            else if (ss == "4,0")
+                            else if (value == "4,0")
                             {
                                 EveryoneIncludesAnonymous = 2;
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\NullSessionShares")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\NullSessionShares")
                         {
                             // "7," is a REG_MULTI_SZ with no strings, so only an empty list counts
                             // as 1.
-                            if (ss == "7,")
+                            if (value == "7,")
                             {
                                 NullSessionShares = 1;
                             }
@@ -242,9 +242,9 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\NullSessionPipes")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\NullSessionPipes")
                         {
-                            if (ss == "7,")
+                            if (value == "7,")
                             {
                                 NullSessionPipes = 1;
                             }
@@ -254,23 +254,23 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\RestrictNullSessAccess")
+                        if (key == "MACHINE\\System\\CurrentControlSet\\Services\\LanManServer\\Parameters\\RestrictNullSessAccess")
                         {
-                            if (ss == "4,0")
+                            if (value == "4,0")
                             {
                                 RestrictNullSessAccess = 1;
                             }
-                            else if (ss == "4,1")
+                            else if (value == "4,1")
                             {
                                 RestrictNullSessAccess = 2;
                             }
                         }
 
-                        if (s == "LSAAnonymousNameLookup")
+                        if (key == "LSAAnonymousNameLookup")
                         {
                             // LSAAnonymousNameLookup and EnableGuestAccount come from [System
                             // Access] as plain numbers with no type prefix.
-                            if (ss == "0")
+                            if (value == "0")
                             {
                                 LSAAnonymousNameLookup = 1;
                             }
@@ -280,16 +280,16 @@ namespace sharingWin
                             }
                         }
 
-                        if (s == "EnableGuestAccount")
+                        if (key == "EnableGuestAccount")
                         {
                             // Unlike the other entries, this one stores the raw setting: 0 means
                             // disabled and 1 means enabled. Any other value leaves it at its
                             // initial 0, so "disabled" and "absent" cannot be told apart.
-                            if (ss == "0")
+                            if (value == "0")
                             {
                                 EnableGuestAccount = 0;
                             }
-                            else if (ss == "1")
+                            else if (value == "1")
                             {
                                 EnableGuestAccount = 1;
                             }
@@ -310,8 +310,8 @@ namespace sharingWin
             arr[1] = SeDenyNetworkLogonRight;
             arr[2] = EnableSecuritySignature;
             arr[3] = RequireSecuritySignature;
-            arr[4] = EnableSecuritySignature_S;
-            arr[5] = RequireSecuritySignature_S;
+            arr[4] = WorkstationEnableSecuritySignature;
+            arr[5] = WorkstationRequireSecuritySignature;
             arr[6] = AddPrinterDrivers;
             arr[7] = LmCompatibilityLevel;
             arr[8] = ForceGuest;
@@ -330,7 +330,7 @@ namespace sharingWin
         /// 判断项是否存在
         /// </summary>
         /// <returns></returns>
-        private static bool haveGpeditItem(string str)
+        private static bool haveGpeditItem(string itemKey)
         {
             const string fileName = "citem.inf";
             string f = Environment.CurrentDirectory + "\\" + fileName;
@@ -347,11 +347,11 @@ namespace sharingWin
                     {
                         string[] item = line.Split('=');
 
-                        string s = item[0].Trim();
+                        string key = item[0].Trim();
                         // Parsed but not used. Only the key name decides the result.
-                        string ss = item[1].Trim();
+                        string value = item[1].Trim();
 
-                        if (s == str)
+                        if (key == itemKey)
                         {
                             result = true;
                         }
@@ -373,14 +373,14 @@ namespace sharingWin
          */ 
         public static void ResetGpeditItem()
         {
-            const string fileName2 = "setupgpedit";
+            const string baseName = "setupgpedit";
 
             // These are relative names, so the files land in the process working directory, the
             // same one Environment.CurrentDirectory reports.
-            const string fileName = fileName2 + ".inf";
-            const string logName = fileName2 + ".log";
-            const string dbName = fileName2 + ".sdb";
-            const string delallName = fileName2 + ".*";
+            const string fileName = baseName + ".inf";
+            const string logName = baseName + ".log";
+            const string dbName = baseName + ".sdb";
+            const string delallName = baseName + ".*";
 
             // The first ECHO uses '>', which truncates any leftover file. Every later line appends
             // with '>>'.

@@ -185,10 +185,10 @@ namespace sharingWin
 
             // The same value is written to the service Parameters key as well, which is the key
             // AllowInsecureGuestAuthState reads.
-            const string keyPath1 = @"SYSTEM\CurrentControlSet\Services\LanmanWorkstation\Parameters";
-            using (RegistryKey key1 = Registry.LocalMachine.OpenSubKey(keyPath1, true))
+            const string parametersKeyPath = @"SYSTEM\CurrentControlSet\Services\LanmanWorkstation\Parameters";
+            using (RegistryKey parametersKey = Registry.LocalMachine.OpenSubKey(parametersKeyPath, true))
             {
-                key1.SetValue(keyName, keyValue, RegistryValueKind.DWord);
+                parametersKey.SetValue(keyName, keyValue, RegistryValueKind.DWord);
             }
         }
 
