@@ -348,8 +348,6 @@ namespace sharingWin
                         string[] item = line.Split('=');
 
                         string key = item[0].Trim();
-                        // Parsed but not used. Only the key name decides the result.
-                        string value = item[1].Trim();
 
                         if (key == itemKey)
                         {
@@ -360,10 +358,7 @@ namespace sharingWin
                 }
             }
             Util.Execute("del /f /q /A:H \"" + f + "\"");
-            if (result == false)
-                return false;
-            else
-                return true;
+            return result;
         }
 
 
