@@ -1,7 +1,6 @@
 using System;
 using System.ServiceProcess;
 using System.Diagnostics;
-using System.IO;
 
 namespace sharingWin
 {
